@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Task_1
+{
+    public interface ITextParser
+    {
+         IEnumerable<Participant> ParseFrom(string pathToFile);
+    }
+}

@@ -1,0 +1,19 @@
+using Newtonsoft.Json;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Task_1
+{
+    public class JsonParser : ITextParser
+    {
+        public IEnumerable<Participant> ParseFrom(string path)
+        {
+            List<Participant> listParticipants = new List<Participant>();
+            string jsonStr = File.ReadAllText(path);
+            listParticipants = JsonConvert.DeserializeObject<List<Participant>>(jsonStr);
+            foreach (var p in listParticipants)
+                p.DataSender = "Сервис №1";
+            return listParticipants;
+        }
+    }
+}

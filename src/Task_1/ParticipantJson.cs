@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+namespace Task_1
+{
+    public class ParticipantJson
+    {
+        [JsonProperty("participant")]
+        public Participant Participants { get; set; }
+    }
+}
