@@ -9,8 +9,7 @@ namespace Task_1
         public IEnumerable<Participant> ParseFrom(string path)
         {
             List<Participant> listParticipants = new List<Participant>();
-            string filePath = path;
-            using (StreamReader sr = new StreamReader(filePath))
+            using (StreamReader sr = new StreamReader(path))
             {
                 while (!sr.EndOfStream)
                 {

@@ -8,9 +8,8 @@ namespace Task_1
     {
         public IEnumerable<Participant> ParseFrom(string path)
         {
-            List<Participant> listParticipants = new List<Participant>();
             string jsonStr = File.ReadAllText(path);
-            listParticipants = JsonConvert.DeserializeObject<List<Participant>>(jsonStr);
+            List<Participant> listParticipants = JsonConvert.DeserializeObject<List<Participant>>(jsonStr);
             foreach (var p in listParticipants)
                 p.DataSender = "Сервис №1";
             return listParticipants;

@@ -10,13 +10,11 @@ namespace Task_1
         private List<Participant> participants;
         public List<Participant> FillList()
         {
-            List<Participant> lst = new List<Participant>();
             participants = new List<Participant>();
             ReadFromFile("participants.json");
             ReadFromFile("participants.xml");
             ReadFromFile("participants.csv");
-            lst = DeleteDuplicates();
-            return lst;
+            return DeleteDuplicates();
         }
         private void ReadFromFile(string path)
         {
@@ -27,11 +25,10 @@ namespace Task_1
         private List<Participant> DeleteDuplicates()
         {
             List<Participant> lst = new List<Participant>();
-            var buffer = participants;
             foreach (var participant in participants)
             {
                 var earliest = participant;
-                foreach (var p in buffer)
+                foreach (var p in participants)
                 {
                     if (participant.FirstName == p.FirstName && participant.LastName == p.LastName)
                     {
@@ -41,9 +38,7 @@ namespace Task_1
                 }
                 lst.Add(earliest);
             }
-            lst = lst.OrderBy(o => o.RegistrationDate).Distinct().ToList();
-            var output = lst;
-            return output;
+            return lst.OrderBy(o => o.RegistrationDate).Distinct().ToList();
         }
         private ITextParser GetParserFor(string path)
         {
