@@ -17,10 +17,10 @@ namespace Task_1
         public void ShowPage(int pg, List<Participant> participantsList)
         {
             Console.WriteLine();
-            int START;
+            int pageIndex;
             if (pg > 0 && pg <= LastPage(participantsList))
             {
-                START = (pg - 1);
+                pageIndex = (pg - 1);
             }
             else
             {
@@ -30,7 +30,7 @@ namespace Task_1
                 return;
             }
             Console.WriteLine("{0,-12} {1,-12} {2,-15} {3,10}", "Имя", "Фамилия", "Дата регистрации", "Поставщик");
-            for (int i = START * 5; i < START * 5 + 5; i++)
+            for (int i = pageIndex * 5; i < pageIndex * 5 + 5; i++)
             {
                 if (i >= participantsList.Count())
                 {
@@ -44,7 +44,7 @@ namespace Task_1
         public void ShowParticipant(string name, List<Participant> participantsList)
         {
             Console.WriteLine();
-            List<Participant> participantsTarget = participantsList.Where(x => IsExist(x, name)).ToList();
+            List<Participant> participantsTarget = participantsList.Where(x => IsMatch(x, name)).ToList();
             if (participantsTarget.Any())
             {
                 Console.WriteLine("{0,-12} {1,-12} {2,-15} {3,10}", "Имя", "Фамилия", "Дата регистрации", "Поставщик");
@@ -60,7 +60,7 @@ namespace Task_1
         {
             return (int)Math.Ceiling(participantsList.Count() / 5d);
         }
-        private bool IsExist(Participant participant, string name)
+        private bool IsMatch(Participant participant, string name)
         {
             string partName = name.ToLower();
             return participant.FirstName.ToLower().Contains(partName)

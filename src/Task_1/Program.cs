@@ -25,11 +25,11 @@ namespace Task_1
         {
             
             string command = null;
-            string partName = null;
+            string argument = null;
             if (IsAbleToSplit(input))
             {
                 command = input.Split(' ')[0].ToLower();
-                partName = input.Split(' ')[1];
+                argument = input.Split(' ')[1];
             }
             else
             {
@@ -38,10 +38,10 @@ namespace Task_1
             switch (command)
             {
                 case "get-page":
-                    display.ShowPage(ConvertedInput(partName), participants);
+                    display.ShowPage(ConvertedInput(argument), participants);
                     break;
                 case "search":
-                    display.ShowParticipant(partName, participants);
+                    display.ShowParticipant(argument, participants);
                     break;
                 case "exit":
                     Environment.Exit(0);
